@@ -278,7 +278,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 		if(weatherUpdate == 1 && isSummer == activated)
 		{
 	    	if(weatherChanceSummer == 80)
-	    		weatherOdds = Random.Range(80, 120);
+	    		weatherOdds = Random.Range(80, 100);
 	    		
 	    	if(weatherChanceSummer == 60)
 	    		weatherOdds = Random.Range(60, 100);
