@@ -28,16 +28,19 @@ public class Scene
 	/// <summary>Lays out the named scene on an empty stage, or gives null for an unknown name.</summary>
 	public static Scene Open(string name)
 	{
+		Func<Scene> layOut = name switch
+		{
+			"weather" => Weather,
+			"showcase" => Showcase,
+			"menu" => Menu<iGUICode_Menu>,
+			"heli" => Menu<thisonefor_heli>,
+			_ => null,
+		};
+		if (layOut == null)
+			return null;
 		PlayerLoop.Reset();
 		UnityEngine.Random.InitState(1);
-		switch (name)
-		{
-			case "weather": return Weather();
-			case "showcase": return Showcase();
-			case "menu": return Menu<iGUICode_Menu>();
-			case "heli": return Menu<thisonefor_heli>();
-			default: return null;
-		}
+		return layOut();
 	}
 
 	/// <summary>Runs one input, and gives the line of what the scene then shows.</summary>
