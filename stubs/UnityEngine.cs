@@ -361,6 +361,7 @@ namespace UnityEngine
 			RenderSettings.fogDensity = 0;
 			Application.requestedLevel = -1;
 			Input.held.Clear();
+			GUI.shown.Clear();
 			EndFrame();
 		}
 
