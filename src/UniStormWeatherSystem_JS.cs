@@ -1019,6 +1019,9 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
    				
    				if(butterfliesFade <= 0)
    					butterfliesFade = 0;
+   				
+   				if(windyLeavesFade <= 0)
+   					windyLeavesFade = 0;
 		    	
 				snow.particleEmitter.minEmission = minSnowIntensity;
 		    	snow.particleEmitter.maxEmission = minSnowIntensity;
@@ -1235,6 +1238,9 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	    		
 	    		if(butterfliesFade <= 0)
 		    		butterfliesFade = 0;
+	    		
+	    		if(windyLeavesFade <= 0)
+		    		windyLeavesFade = 0;
 	    		
 		    	
 		    	

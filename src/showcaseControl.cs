@@ -6,6 +6,7 @@ public class showcaseControl : MonoBehaviour {
     public float rotationSpeed;
     public Texture[] secondTextures;
     public string textureString = "Apply Second Texture ";
+    float turnDirection = 1;
 
 
     void  Start (){
@@ -23,6 +24,7 @@ public class showcaseControl : MonoBehaviour {
 		}
 		else if (Input.GetKeyDown(KeyCode.UpArrow)){
 			rotationSpeed *= -1;
+			turnDirection *= -1;
 		}
 
 		// Scaling by Time.deltaTime makes rotationSpeed degrees per second around the local Y
@@ -42,8 +44,8 @@ public class showcaseControl : MonoBehaviour {
         else
         {
             // Holding Left or Right shifts the speed by one per frame; with neither held it goes
-            // back to 4.
-            rotationSpeed = 4;
+            // back to 4 in the direction that Up last set.
+            rotationSpeed = 4 * turnDirection;
         }
 
 		

@@ -23,11 +23,12 @@ public class ShowcaseTests
 	}
 
 	[Fact]
-	public void UpTurnsTheModelTheOtherWayForThatFrame()
+	public void UpTurnsTheModelTheOtherWayUntilPressedAgain()
 	{
 		Assert.Contains(" turn 0.8 ", scene.Run("frames 10"));
+		Assert.Contains("rotationSpeed -4 turn 0.72 ", scene.Run("key UpArrow"));
+		Assert.Contains("rotationSpeed -4 turn 0.64 ", scene.Run("frames 1"));
 		Assert.Contains("rotationSpeed 4 turn 0.72 ", scene.Run("key UpArrow"));
-		Assert.Contains(" turn 0.8 ", scene.Run("frames 1"));
 	}
 
 	[Fact]

@@ -261,6 +261,22 @@ public class WeatherTests
 		Assert.Equal(leaves, weather.windyLeaves.particleEmitter.minEmission);
 	}
 
+	[Theory]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void WeatherStates_LeavesFallAgainSoonAfterAWarmRain(int state)
+	{
+		scene.Run("set staticWeather true");
+		scene.Run("set monthCounter 9");
+		scene.Run("set temperature 33");
+		scene.Run("set weatherForecaster " + state);
+		scene.Run("frames 1000");
+		Assert.Equal(0, weather.windyLeaves.particleEmitter.minEmission);
+		scene.Run("set weatherForecaster 13");
+		scene.Run("frames 200");
+		Assert.Equal(6, weather.windyLeaves.particleEmitter.minEmission);
+	}
+
 	[Fact]
 	public void DebugPrompt_F12OrTwoFingersOpenItAndThreeFingersCloseIt()
 	{
