@@ -238,8 +238,6 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
     
-    	bool activated = true;
-    	
 		// For the first 5 seconds after a fixed day start, the star sphere is hidden. Setting
 		// startTimeNumber to 0 makes this block run only once.
 		if(startTimeNumber == 1 || startTimeNumber == 2 || startTimeNumber == 3)
@@ -258,7 +256,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
    		// bounds excludes the maximum, so (80, 100) gives 80..99. Only a roll that lands exactly
    		// on the chance value lets the forecast change further down. For example, a chance of 20
    		// hits with odds of 1 in 80, and a chance of 80 hits with odds of 1 in 20.
-   		if(weatherUpdate == 1 && isSpring == activated)
+   		if(weatherUpdate == 1 && isSpring == true)
    		{
 	    	if(weatherChanceSpring == 80)
 	    		weatherOdds = Random.Range(80, 100);
@@ -275,7 +273,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 		
 		// Summer uses the same scheme. A chance value other than 20, 40, 60 or 80 leaves
 		// weatherOdds unchanged.
-		if(weatherUpdate == 1 && isSummer == activated)
+		if(weatherUpdate == 1 && isSummer == true)
 		{
 	    	if(weatherChanceSummer == 80)
 	    		weatherOdds = Random.Range(80, 100);
@@ -290,7 +288,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	    		weatherOdds = Random.Range(20, 100);
 		}
 		
-		if(weatherUpdate == 1 && isFall == activated)
+		if(weatherUpdate == 1 && isFall == true)
 		{
 	    	if(weatherChanceFall == 80)
 	    		weatherOdds = Random.Range(80, 100);
@@ -305,7 +303,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	    		weatherOdds = Random.Range(20, 100);
 		}
 		
-		if(weatherUpdate == 1 && isWinter == activated)
+		if(weatherUpdate == 1 && isWinter == true)
 		{
 	    	if(weatherChanceWinter == 80)
 	    		weatherOdds = Random.Range(80, 100);
@@ -323,7 +321,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     	if(horizonToggle == false)
 			horizonObject.renderer.enabled = false;
 		
-		if(horizonToggle == activated)
+		if(horizonToggle == true)
 			horizonObject.renderer.enabled = true;
 		
 		// hourCounter is the whole hour taken from last frame's Hour. For example, Hour 13.7 gives
@@ -423,7 +421,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 		// Counts fingers still on the screen. Two fingers open the prompt and three or more close
 		// it. The count is also reused below for the time slider.
 		int touchCount = 0;
-		if(weatherCommandPromptUseable == activated)
+		if(weatherCommandPromptUseable == true)
 		{
 			if(Input.GetKeyDown (KeyCode.F12))
 				commandPromptActive = !commandPromptActive;
@@ -443,7 +441,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
         
         // If both the prompt and the slider are usable, F12 and the touch gestures toggle both at
         // the same time.
-        if(timeScrollBarUseable == activated)
+        if(timeScrollBarUseable == true)
         {
         	if(Input.GetKeyDown (KeyCode.F12))
 				timeScrollBar = !timeScrollBar;
@@ -533,7 +531,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 		if(realWordSunPosistion == false)
 			sun.transform.rotation = Quaternion.AngleAxis(((startTime * 360) - 90), Vector3.right + Vector3.up * sunAngle * 0.1f);
 				
-       if(realWordSunPosistion == activated)
+       if(realWordSunPosistion == true)
        {
 			sun.transform.rotation = Quaternion.AngleAxis(((startTime * 360) - 90), Vector3.right + Vector3.up * sunAngle * 0.1f);
 		}
@@ -2278,12 +2276,10 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     public	 virtual	void OnGUI()
     {
     
-    	bool activated = true;
-    	
-    	if(timeScrollBar == activated)
+    	if(timeScrollBar == true)
     		startTime = GUI.HorizontalSlider (new Rect(20,20,200,30), startTime, 0, 1);
     		
-    	if(commandPromptActive == activated)
+    	if(commandPromptActive == true)
     	{
     		// The text field accepts at most 10 characters. The Change button applies the typed
     		// code.
