@@ -763,13 +763,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	    	// Material.color returns a copy of the struct, so the alpha has to be set on a local
 	    	// and written back. Renderer.material gives this renderer its own material instance,
 	    	// unlike the sharedMaterial used for scrolling.
-	    	var tempColor7 = heavyClouds.renderer.material.color;
-	    	tempColor7.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor7;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor8 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor8.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor8;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	heavyClouds.renderer.enabled = true;
 	    	heavyCloudsLayer1.renderer.enabled = true;
@@ -883,13 +883,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 				windSnowSoundHandler += Time.deltaTime * 0.01f;
 	    		dynamicSnowFade += Time.deltaTime * 0.0008f;
 	    		
-	    		var tempColor9 = heavyClouds.renderer.material.color;
-		    	tempColor9.a = fade;
-		    	heavyClouds.renderer.material.color = tempColor9;
+	    		var heavyCloudsColor = heavyClouds.renderer.material.color;
+		    	heavyCloudsColor.a = fade;
+		    	heavyClouds.renderer.material.color = heavyCloudsColor;
 		    	
-		    	var tempColor10 = heavyCloudsLayer1.renderer.material.color;
-		    	tempColor10.a = fade2;
-		    	heavyCloudsLayer1.renderer.material.color = tempColor10;
+		    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+		    	heavyCloudsLayer1Color.a = fade2;
+		    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 		    	
 		    	heavyClouds.renderer.enabled = true;
 	    		heavyCloudsLayer1.renderer.enabled = true;
@@ -993,13 +993,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	    		overrideFog = false;
 	    		dynamicSnowFade -= Time.deltaTime * 0.0095f;
 	    		
-	    		var tempColor11 = heavyClouds.renderer.material.color;
-		    	tempColor11.a = fade;
-		    	heavyClouds.renderer.material.color = tempColor11;
+	    		var heavyCloudsColor = heavyClouds.renderer.material.color;
+		    	heavyCloudsColor.a = fade;
+		    	heavyClouds.renderer.material.color = heavyCloudsColor;
 		    	
-		    	var tempColor12 = heavyCloudsLayer1.renderer.material.color;
-		    	tempColor12.a = fade2;
-		    	heavyCloudsLayer1.renderer.material.color = tempColor12;
+		    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+		    	heavyCloudsLayer1Color.a = fade2;
+		    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 		    	
 		    	heavyClouds.renderer.enabled = true;
 	    		heavyCloudsLayer1.renderer.enabled = true;
@@ -1120,13 +1120,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     			sunIntensity -= 0.005f;
 	    		
 	    		
-	    		var tempColor13 = heavyClouds.renderer.material.color;
-		    	tempColor13.a = fade;
-		    	heavyClouds.renderer.material.color = tempColor13;
+	    		var heavyCloudsColor = heavyClouds.renderer.material.color;
+		    	heavyCloudsColor.a = fade;
+		    	heavyClouds.renderer.material.color = heavyCloudsColor;
 		    	
-		    	var tempColor14 = heavyCloudsLayer1.renderer.material.color;
-		    	tempColor14.a = fade2;
-		    	heavyCloudsLayer1.renderer.material.color = tempColor14;
+		    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+		    	heavyCloudsLayer1Color.a = fade2;
+		    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 		    	
 		    	heavyClouds.renderer.enabled = true;
 	    		heavyCloudsLayer1.renderer.enabled = true;
@@ -1223,13 +1223,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     			if(dynamicSnowFade <= 0.25f)
 	    			dynamicSnowFade = 0.25f;
 	    		
-	    		var tempColor15 = heavyClouds.renderer.material.color;
-		    	tempColor15.a = fade;
-		    	heavyClouds.renderer.material.color = tempColor15;
+	    		var heavyCloudsColor = heavyClouds.renderer.material.color;
+		    	heavyCloudsColor.a = fade;
+		    	heavyClouds.renderer.material.color = heavyCloudsColor;
 		    	
-		    	var tempColor16 = heavyCloudsLayer1.renderer.material.color;
-		    	tempColor16.a = fade2;
-		    	heavyCloudsLayer1.renderer.material.color = tempColor16;
+		    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+		    	heavyCloudsLayer1Color.a = fade2;
+		    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 		    	
 		    	if(fade2 >= 0.25f)
 	    			fade2 = 0.25f;
@@ -1332,13 +1332,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		
     		
-	    	var tempColor17 = heavyClouds.renderer.material.color;
-	    	tempColor17.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor17;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor18 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor18.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor18;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
@@ -1443,13 +1443,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		
     		
-	    	var tempColor19 = heavyClouds.renderer.material.color;
-	    	tempColor19.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor19;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor20 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor20.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor20;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
@@ -1552,13 +1552,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		
     		
-	    	var tempColor21 = heavyClouds.renderer.material.color;
-	    	tempColor21.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor21;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor22 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor22.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor22;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
@@ -1659,13 +1659,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		dynamicSnowFade -= Time.deltaTime * 0.0095f;
     		
     		
-	    	var tempColor23 = heavyClouds.renderer.material.color;
-	    	tempColor23.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor23;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor24 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor24.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor24;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	
 	    	if(fade <= 0)
@@ -1768,13 +1768,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		dynamicSnowFade -= Time.deltaTime * 0.0095f;
     		
     		
-	    	var tempColor25 = heavyClouds.renderer.material.color;
-	    	tempColor25.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor25;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor26 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor26.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor26;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
@@ -1879,13 +1879,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		
     		
-	    	var tempColor27 = heavyClouds.renderer.material.color;
-	    	tempColor27.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor27;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor28 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor28.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor28;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
@@ -1978,13 +1978,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		dynamicSnowFade -= Time.deltaTime * 0.0095f;
     		
-	    	var tempColor29 = heavyClouds.renderer.material.color;
-	    	tempColor29.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor29;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor30 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor30.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor30;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	
 	    	
@@ -2084,13 +2084,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		if(dynamicSnowFade <= 0.25f)
 	    		dynamicSnowFade = 0.25f;
 	    	
-	    	var tempColor31 = heavyClouds.renderer.material.color;
-	    	tempColor31.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor31;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor32 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor32.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor32;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade2 >= 0.25f)
     			fade2 = 0.25f;
@@ -2185,13 +2185,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		overrideFog = false;
     		
     		
-	    	var tempColor33 = heavyClouds.renderer.material.color;
-	    	tempColor33.a = fade;
-	    	heavyClouds.renderer.material.color = tempColor33;
+	    	var heavyCloudsColor = heavyClouds.renderer.material.color;
+	    	heavyCloudsColor.a = fade;
+	    	heavyClouds.renderer.material.color = heavyCloudsColor;
 	    	
-	    	var tempColor34 = heavyCloudsLayer1.renderer.material.color;
-	    	tempColor34.a = fade2;
-	    	heavyCloudsLayer1.renderer.material.color = tempColor34;
+	    	var heavyCloudsLayer1Color = heavyCloudsLayer1.renderer.material.color;
+	    	heavyCloudsLayer1Color.a = fade2;
+	    	heavyCloudsLayer1.renderer.material.color = heavyCloudsLayer1Color;
 	    	
 	    	if(fade <= 0)
 	    	{
