@@ -153,7 +153,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 	private	float minFogIntensity;
 	private	float minSnowIntensity;
 	private	float minSnowFogIntensity;
-	private	float calculate2;
+	private	float distanceFromMidnight;
 	public	object globalFogColor;
 	private	float lockAxisZ;
 	private	float lockAxisY;
@@ -233,7 +233,8 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     /// <summary>
     /// Runs the whole simulation once per frame. The order matters. Day rollover checks the Hour
     /// value from the previous frame, because Hour is recomputed from startTime only later in this
-    /// method. The colour blends then use the calculate2 value updated earlier in the same frame.
+    /// method. The colour blends then use timeOfDay, which is taken from distanceFromMidnight before
+    /// this frame updates it.
     /// </summary>
     public virtual void Update()
     {
@@ -462,7 +463,7 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
        if(Hour >= 24)
        {
 			startTime = 0;
-			calculate2 = 0;
+			distanceFromMidnight = 0;
 			Hour = 0;
 			dayCounter ++;
 			forceStorm ++;
@@ -594,10 +595,10 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
 		// frame's values.
 		Hour = startTime * 24;
 		
-		// calculate2 is the distance from midnight, folded at noon, so timeOfDay runs 0..12 and
-		// back. For example, startTime 0.75 gives calculate2 0.25 and timeOfDay 6, so the evening
-		// replays the morning blends in reverse.
-		timeOfDay = calculate2 * 24;
+		// distanceFromMidnight is the fraction of a day from the nearer midnight, folded at noon,
+		// so timeOfDay runs 0..12 and back. For example, startTime 0.75 gives distanceFromMidnight
+		// 0.25 and timeOfDay 6, so the evening replays the morning blends in reverse.
+		timeOfDay = distanceFromMidnight * 24;
 		
   		if(timeStopped == false)
     	{
@@ -606,9 +607,10 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		startTime += Time.deltaTime / dayLength;
     	}
     	
-    	// The sun has positive intensity only when calculate2 is above 0.1, which is more than 2.4
-    	// h from midnight. At noon, with calculate2 at 0.5, it reaches 0.4 × sunIntensity.
-    	sun.intensity = (calculate2 - 0.1f) * sunIntensity;
+    	// The sun has positive intensity only when distanceFromMidnight is above 0.1, which is more
+    	// than 2.4 h from midnight. At noon, with distanceFromMidnight at 0.5, it reaches 0.4 ×
+    	// sunIntensity.
+    	sun.intensity = (distanceFromMidnight - 0.1f) * sunIntensity;
     	
     	if(sunIntensity <= 0)
     	{
@@ -620,12 +622,13 @@ public 	class UniStormWeatherSystem_JS : UnityEngine.MonoBehaviour
     		sunIntensity = maxSunIntensity;
     	
 		
-    	// At startTime exactly 0.5, neither branch runs and calculate2 keeps its previous value.
+    	// At startTime exactly 0.5, neither branch runs and distanceFromMidnight keeps its previous
+    	// value.
     	if(startTime < 0.5f)
-	   		calculate2 = startTime;
+	   		distanceFromMidnight = startTime;
 	    	    
 	    if(startTime > 0.5f)
-	   		calculate2 = 1 - startTime;
+	   		distanceFromMidnight = 1 - startTime;
     	    	
        // After 7 days, this forces weather 2. Random.Range(2, 3) can only return 2.
        if(forceStorm >= 7 && staticWeather == false)
